@@ -72,7 +72,7 @@ namespace DriverDAC
                 byte ModelDD1010 = (byte)option_io.Instance.GetDebugRegisterDD1010();
                 // Only the high nibble is compared; for example a register value 0xC7 masks to
                 // 0xC0 and selects DD1010.
-                if ((ModelDD1010 & 0xF0) == (192)) //0xC0
+                if ((ModelDD1010 & 0xF0) == 0xC0)
                 {
                     pType = DeviceTypeEnum.DD1010;
                     return pType;
@@ -81,7 +81,7 @@ namespace DriverDAC
                 byte ModelDD1050X = (byte)option_io.Instance.GetDebugRegisterDD1050X();
                 // Checked only after the DD1010 test fails, so the order of the register checks
                 // decides which model wins.
-                if ((ModelDD1050X & 0xF0) == (0xD0))
+                if ((ModelDD1050X & 0xF0) == 0xD0)
                 {
                     Rectangle resolution = Screen.PrimaryScreen.Bounds;
                     // Both X models share the same register signature and are told apart by screen
